@@ -220,12 +220,42 @@ namespace GPC43044Lib
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		[System.Runtime.InteropServices.DispId(-552)]
 		void AboutBox();
+
+		bool AsyncTransfer { get; set; }
+
+		int TransferTimeOut { get; set; }
+
+		int DeviceAddress1 { get; set; }
+
+		string DeviceName1 { get; set; }
+
+		int SendDelimiter1 { get; set; }
+
+		int RecvDelimiter1 { get; set; }
 	}
+
+	public delegate void DGpibAdvancedEvents_SrqEventEventHandler();
+
+	public delegate void DGpibAdvancedEvents_SendFinishEventHandler();
+
+	public delegate void DGpibAdvancedEvents_ReceiveFinishEventHandler(int bytesTotal);
+
+	public delegate void DGpibAdvancedEvents_ErrorEventEventHandler(int ErrorCode);
 
 	[System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
 	[System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.None)]
 	public sealed partial class DGpibAdvancedEvents_SinkHelper : DGpibAdvancedEvents
 	{
+		public int m_dwCookie;
+
+		public DGpibAdvancedEvents_SrqEventEventHandler m_SrqEventDelegate;
+
+		public DGpibAdvancedEvents_SendFinishEventHandler m_SendFinishDelegate;
+
+		public DGpibAdvancedEvents_ReceiveFinishEventHandler m_ReceiveFinishDelegate;
+
+		public DGpibAdvancedEvents_ErrorEventEventHandler m_ErrorEventDelegate;
+
 		public void SrqEvent()
 		{
 			// A sink created for one event kind leaves the other three delegates null, so calls
@@ -280,6 +310,12 @@ namespace GPC43044Lib
 
 	internal sealed partial class DGpibAdvancedEvents_EventProvider : IDisposable
 	{
+		private System.Runtime.InteropServices.ComTypes.IConnectionPointContainer m_ConnectionPointContainer;
+
+		private System.Collections.ArrayList m_aEventSinkHelpers;
+
+		private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
+
 		/// <summary>
 		/// Init must run before any Advise; it fills both the connection point and the sink list,
 		/// which the add methods then use without further null checks.

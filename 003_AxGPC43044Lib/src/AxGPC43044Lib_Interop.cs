@@ -2,6 +2,113 @@ namespace AxGPC43044Lib {
     
     
     /// <summary>
+    /// Hosts the board control. Mono's AxHost can't be shown off Windows, so this is a plain control
+    /// that creates its board object itself and hands each call on to it.
+    /// </summary>
+    public class AxIfxGpibAdv : System.Windows.Forms.Control, System.ComponentModel.ISupportInitialize {
+        
+        private GPC43044Lib.IGpibAdvanced ocx = new GPC43044Lib.IfxGpibAdv();
+        
+        public event System.EventHandler SrqEvent;
+        
+        public event System.EventHandler SendFinish;
+        
+        public event AxGPC43044Lib.DGpibAdvancedEvents_ReceiveFinishEventHandler ReceiveFinish;
+        
+        public event AxGPC43044Lib.DGpibAdvancedEvents_ErrorEventEventHandler ErrorEvent;
+        
+        public System.Windows.Forms.AxHost.State OcxState { get; set; }
+        
+        public virtual bool AsyncTransfer {
+            get { return this.ocx.AsyncTransfer; }
+            set { this.ocx.AsyncTransfer = value; }
+        }
+        
+        public virtual int TransferTimeOut {
+            get { return this.ocx.TransferTimeOut; }
+            set { this.ocx.TransferTimeOut = value; }
+        }
+        
+        public virtual int DeviceAddress1 {
+            get { return this.ocx.DeviceAddress1; }
+            set { this.ocx.DeviceAddress1 = value; }
+        }
+        
+        public virtual string DeviceName1 {
+            get { return this.ocx.DeviceName1; }
+            set { this.ocx.DeviceName1 = value; }
+        }
+        
+        public virtual int SendDelimiter1 {
+            get { return this.ocx.SendDelimiter1; }
+            set { this.ocx.SendDelimiter1 = value; }
+        }
+        
+        public virtual int RecvDelimiter1 {
+            get { return this.ocx.RecvDelimiter1; }
+            set { this.ocx.RecvDelimiter1 = value; }
+        }
+        
+        public virtual int Open() {
+            return this.ocx.Open();
+        }
+        
+        public virtual int Close() {
+            return this.ocx.Close();
+        }
+        
+        public virtual int SetIfc() {
+            return this.ocx.SetIfc();
+        }
+        
+        public virtual int SetRen() {
+            return this.ocx.SetRen();
+        }
+        
+        public virtual int MasterSend(string szListenerName, object data) {
+            return this.ocx.MasterSend(szListenerName, data);
+        }
+        
+        public virtual int MasterReceive(string szTalkerName, string szListenerName, ref int recvDataSize) {
+            return this.ocx.MasterReceive(szTalkerName, szListenerName, ref recvDataSize);
+        }
+        
+        public virtual int GetData(ref object vtData, object vtDatLen) {
+            return this.ocx.GetData(ref vtData, vtDatLen);
+        }
+        
+        public void BeginInit() {
+        }
+        
+        public void EndInit() {
+        }
+        
+        internal void RaiseOnSrqEvent(object sender, System.EventArgs e) {
+            if ((this.SrqEvent != null)) {
+                this.SrqEvent(sender, e);
+            }
+        }
+        
+        internal void RaiseOnSendFinish(object sender, System.EventArgs e) {
+            if ((this.SendFinish != null)) {
+                this.SendFinish(sender, e);
+            }
+        }
+        
+        internal void RaiseOnReceiveFinish(object sender, AxGPC43044Lib.DGpibAdvancedEvents_ReceiveFinishEvent e) {
+            if ((this.ReceiveFinish != null)) {
+                this.ReceiveFinish(sender, e);
+            }
+        }
+        
+        internal void RaiseOnErrorEvent(object sender, AxGPC43044Lib.DGpibAdvancedEvents_ErrorEventEvent e) {
+            if ((this.ErrorEvent != null)) {
+                this.ErrorEvent(sender, e);
+            }
+        }
+    }
+    
+    /// <summary>
     ///DGpibAdvancedEvents_ReceiveFinishEvent
     ///</summary>
     public class DGpibAdvancedEvents_ReceiveFinishEvent {
