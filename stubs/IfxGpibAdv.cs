@@ -2,10 +2,11 @@
 // oscilloscope on its bus. These are devices and are not rebuilt: the board keeps device entry 1
 // and hands commands to one oscilloscope, which answers from its panel settings and its input
 // signal, a sine. DS8617_PANEL, read when the class is created, overrides any default, e.g.
-// "VDIV=0.2;CMOD=OFF;SIGNAL=0.8,2500;ADDRESS=5". Members that nothing calls throw.
+// "VDIV=0.2;CMOD=OFF;SIGNAL=0.8,2500;ADDRESS=5". Its one connection point calls each advised
+// DGpibAdvancedEvents sink. Members that nothing calls throw.
 namespace GPC43044Lib
 {
-	public class IfxGpibAdv : GPC43044Lib.IGpibAdvanced
+	public class IfxGpibAdv : GPC43044Lib.IGpibAdvanced, System.Runtime.InteropServices.ComTypes.IConnectionPointContainer, System.Runtime.InteropServices.ComTypes.IConnectionPoint
 	{
 		// The stand-in's own failure codes: a call out of order (Open twice, a transfer before
 		// Open), no listener at the address, and no reply waiting.
@@ -21,6 +22,10 @@ namespace GPC43044Lib
 			{ "ADDRESS", "4" }, { "VDIV", "0.5" }, { "TMDV", "1E-3" }, { "CMOD", "V" }, { "VCUR", "1.5,-2" }, { "TCUR", "-3,2" },
 			{ "SIGNAL", "1.2,1000" }, { "VCPL", "AC" }, { "VVAR", "OFF" }, { "BNDW", "FULL" }, { "SWMD", "AUTO" }, { "VPOS", "0" }
 		};
+
+		private readonly System.Collections.Generic.Dictionary<int, GPC43044Lib.DGpibAdvancedEvents> sinks = new System.Collections.Generic.Dictionary<int, GPC43044Lib.DGpibAdvancedEvents>();
+
+		private int lastCookie;
 
 		private bool opened;
 
@@ -84,6 +89,11 @@ namespace GPC43044Lib
 				return this.Fail(ret);
 			}
 			this.reply = this.Answer((string)data);
+			this.Notify(sink => sink.SendFinish());
+			if (this.reply != null)
+			{
+				this.Notify(sink => sink.SrqEvent());
+			}
 			return 0;
 		}
 
@@ -101,6 +111,7 @@ namespace GPC43044Lib
 			this.received = this.reply;
 			this.reply = null;
 			RecvDataSize = this.received.Length;
+			this.Notify(sink => sink.ReceiveFinish(this.received.Length));
 			return 0;
 		}
 
@@ -116,7 +127,37 @@ namespace GPC43044Lib
 
 		private int Fail(int code)
 		{
+			this.Notify(sink => sink.ErrorEvent(code));
 			return code;
+		}
+
+		private void Notify(System.Action<GPC43044Lib.DGpibAdvancedEvents> notification)
+		{
+			foreach (GPC43044Lib.DGpibAdvancedEvents sink in this.sinks.Values)
+			{
+				notification(sink);
+			}
+		}
+
+		public void FindConnectionPoint(ref System.Guid riid, out System.Runtime.InteropServices.ComTypes.IConnectionPoint ppCP)
+		{
+			if (riid != typeof(GPC43044Lib.DGpibAdvancedEvents).GUID)
+			{
+				// CONNECT_E_NOCONNECTION
+				throw new System.Runtime.InteropServices.COMException(null, unchecked((int)0x80040200));
+			}
+			ppCP = this;
+		}
+
+		public void Advise(object pUnkSink, out int pdwCookie)
+		{
+			pdwCookie = ++this.lastCookie;
+			this.sinks.Add(pdwCookie, (GPC43044Lib.DGpibAdvancedEvents)pUnkSink);
+		}
+
+		public void Unadvise(int dwCookie)
+		{
+			this.sinks.Remove(dwCookie);
 		}
 
 		// The board reaches the oscilloscope only when open and when the name is device entry 1
@@ -269,5 +310,9 @@ namespace GPC43044Lib
 		public int SetBusLine(int BusStat) { throw new System.NotSupportedException(); }
 		public int SrqEnabled(bool bEnabled) { throw new System.NotSupportedException(); }
 		public void AboutBox() { throw new System.NotSupportedException(); }
+		public void EnumConnectionPoints(out System.Runtime.InteropServices.ComTypes.IEnumConnectionPoints ppEnum) { throw new System.NotSupportedException(); }
+		public void GetConnectionInterface(out System.Guid pIID) { throw new System.NotSupportedException(); }
+		public void GetConnectionPointContainer(out System.Runtime.InteropServices.ComTypes.IConnectionPointContainer ppCPC) { throw new System.NotSupportedException(); }
+		public void EnumConnections(out System.Runtime.InteropServices.ComTypes.IEnumConnections ppEnum) { throw new System.NotSupportedException(); }
 	}
 }

@@ -9,6 +9,18 @@ namespace AxGPC43044Lib {
         
         private GPC43044Lib.IGpibAdvanced ocx = new GPC43044Lib.IfxGpibAdv();
         
+        /// <summary>
+        /// Joins a multicaster to the board object's connection point for its events, as a COM
+        /// control's sink is joined; Mono's AxHost.ConnectionPointCookie can't do it.
+        /// </summary>
+        public AxIfxGpibAdv() {
+            System.Guid events = typeof(GPC43044Lib.DGpibAdvancedEvents).GUID;
+            System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint;
+            int cookie;
+            ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(this.ocx)).FindConnectionPoint(ref events, out connectionPoint);
+            connectionPoint.Advise(new AxGPC43044Lib.AxIfxGpibAdvEventMulticaster(this), out cookie);
+        }
+        
         public event System.EventHandler SrqEvent;
         
         public event System.EventHandler SendFinish;
