@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -34,6 +35,17 @@ namespace ds8617.Tests
             return Field<TextBox>(form, "messageBox").Text;
         }
 
+        private static object Call(Form1 form, string method, params object[] arguments)
+        {
+            return typeof(Form1).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, arguments);
+        }
+
+        private static object[] Settings(Form1 form, params string[] names)
+        {
+            object property = Field<object>(form, "ds8617property");
+            return names.Select(name => property.GetType().GetField(name).GetValue(property)).ToArray();
+        }
+
         [Fact]
         public void Button1LogsTheRepliesAndDrawsTheSignal()
         {
@@ -47,7 +59,7 @@ namespace ds8617.Tests
                 Assert.Contains("MEMR CH1,1,0,1000 : 0\r\n", log);
 
                 // The default signal, 1.2 V at 1 kHz, at 0.5 V and 0.1 ms a division: each of the
-                // 1000 samples lies on the trace, and the trace spans all 640 px.
+                // 1000 samples, the last at x 639, lies on the trace.
                 var bitmap = (Bitmap)Field<PictureBox>(form, "pictureBox1").Image;
                 for (int i = 0; i < 1000; i++)
                 {
@@ -56,7 +68,6 @@ namespace ds8617.Tests
                     int y = 480 - (int)((sample + 32768) / 65536f * 480);
                     Assert.True(Lit(bitmap, x, y), "sample " + i + " at " + x + "," + y);
                 }
-                Assert.Equal(639, (int)(999 / 1000f * 640));
             }
         }
 
@@ -70,6 +81,51 @@ namespace ds8617.Tests
                 }
             }
             return false;
+        }
+
+        [Fact]
+        public void ReadoutFloatScalesToAPrefixAndTrims()
+        {
+            using (var form = new Form1())
+            {
+                Assert.Equal("2.50M", Call(form, "ReadoutFloat", 2500000.0, 3));
+                Assert.Equal("20k", Call(form, "ReadoutFloat", 20000.0, 3));
+                Assert.Equal("20", Call(form, "ReadoutFloat", 20.0, 3));
+                Assert.Equal("2m", Call(form, "ReadoutFloat", 0.002, 3));
+                Assert.Equal("500μ", Call(form, "ReadoutFloat", 0.0005, 3));
+                Assert.Equal("0n", Call(form, "ReadoutFloat", 0.0, 3));
+                Assert.Equal("1.000k", Call(form, "ReadoutFloat", 1000.0, 4));
+            }
+        }
+
+        [Fact]
+        public void FailedTransfersKeepEverySetting()
+        {
+            using (var form = Shown("ADDRESS=5"))
+            {
+                Field<Button>(form, "button1").PerformClick();
+                Assert.Contains("VDIV? : SEND ERROR:", Log(form));
+                Assert.Equal(new object[] { 1f, 1f, 1f, null }, Settings(form, "vdiv", "tmdv", "afrq", "cmod"));
+            }
+
+            using (var form = Shown(null))
+            using (new Gpib(Field<AxGPC43044Lib.AxIfxGpibAdv>(form, "axIfxGpibAdv1")))
+            {
+                Assert.Null(Call(form, "query", (object)new[] { "VDIV?", "VDIV" }));
+                Assert.Matches(@"VDIV\? : 5\.0E-1\r\nVDIV : RECV ERROR:-\d+:\d+\r\n$", Log(form));
+            }
+        }
+
+        [Fact]
+        public void PairsThatDoNotSplitInTwoKeepTheEarlierPair()
+        {
+            using (var form = Shown("VCUR=5"))
+            using (new Gpib(Field<AxGPC43044Lib.AxIfxGpibAdv>(form, "axIfxGpibAdv1")))
+            {
+                Call(form, "updateProperty");
+                Assert.Contains("VCUR? : 5.0E+0\r\n", Log(form));
+                Assert.Equal(new object[] { 0.5f, 0f, 0f, 0f, 0f, -3f, 2f }, Settings(form, "vdiv", "vcur1", "vcur2", "emval1", "emval2", "tcur1", "tcur2"));
+            }
         }
 
         [Fact]
