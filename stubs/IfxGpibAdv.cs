@@ -10,9 +10,9 @@ namespace GPC43044Lib
 	{
 		// The stand-in's own failure codes: a call out of order (Open twice, a transfer before
 		// Open), no listener at the address, and no reply waiting.
-		public const int ErrorState = -1;
-		public const int ErrorNoListener = -2;
-		public const int ErrorTimeOut = -3;
+		private const int ErrorState = -1;
+		private const int ErrorNoListener = -2;
+		private const int ErrorTimeOut = -3;
 
 		// Queries that answer the panel setting of the same name, numbers formatted.
 		private static readonly string[] PanelQueries = { "VDIV", "TMDV", "CMOD", "VCUR", "TCUR", "VCPL", "VVAR", "BNDW", "SWMD", "VPOS" };
