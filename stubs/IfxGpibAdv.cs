@@ -68,6 +68,7 @@ namespace GPC43044Lib
 		public int Close()
 		{
 			this.opened = false;
+			this.received = null;
 			return 0;
 		}
 
@@ -108,7 +109,9 @@ namespace GPC43044Lib
 			{
 				return this.Fail(ret);
 			}
-			this.received = this.reply;
+			// The board takes at most RecvDataSize bytes; the rest of a longer reply is lost.
+			this.received = new byte[System.Math.Min(RecvDataSize, this.reply.Length)];
+			System.Array.Copy(this.reply, this.received, this.received.Length);
 			this.reply = null;
 			RecvDataSize = this.received.Length;
 			this.Notify(sink => sink.ReceiveFinish(this.received.Length));

@@ -114,6 +114,15 @@ namespace ds8617.Tests
                 Assert.Null(Call(form, "query", (object)new[] { "VDIV?", "VDIV" }));
                 Assert.Matches(@"VDIV\? : 5\.0E-1\r\nVDIV : RECV ERROR:-\d+:\d+\r\n$", Log(form));
             }
+
+            // Closing the board as the trace arrives makes the trace's data transfer fail.
+            using (var form = Shown(null))
+            {
+                var board = Field<AxGPC43044Lib.AxIfxGpibAdv>(form, "axIfxGpibAdv1");
+                board.ReceiveFinish += (sender, e) => { if (e.bytesTotal > 1000) board.Close(); };
+                Field<Button>(form, "button1").PerformClick();
+                Assert.Matches(@"MEMR CH1,1,0,1000 : DATA ERROR:-\d+:\d+:.*\r\n$", Log(form));
+            }
         }
 
         [Fact]

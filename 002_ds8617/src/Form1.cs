@@ -33,27 +33,27 @@ namespace ds8617
         {
             string suffix = "";
 
-            if (f >= 1000000.0)
+            if (Math.Abs(f) >= 1000000.0)
             {
                 suffix = "M";
                 f = f / 1000000.0;
             }
-            else if (f >= 1000.0)
+            else if (Math.Abs(f) >= 1000.0)
             {
                 suffix = "k";
                 f = f / 1000.0;
             }
-            else if (f < 0.000001)
+            else if (Math.Abs(f) < 0.000001)
             {
                 suffix = "n";
                 f = f * 1000000000.0;
             }
-            else if (f < 0.001)
+            else if (Math.Abs(f) < 0.001)
             {
                 suffix = "μ";
                 f = f * 1000000.0;
             }
-            else if (f < 1)
+            else if (Math.Abs(f) < 1)
             {
                 suffix = "m";
                 f = f * 1000.0;
@@ -92,16 +92,20 @@ namespace ds8617
             // Opens the board on the same control that query and captureScreen use, so both must
             // run before Dispose.
             Gpib gpib = new  Gpib(axIfxGpibAdv1);
-            
-            string[] cmds = {"DATE?","TIME?","*IDN?"};
-            query(cmds);
+            try
+            {
+                string[] cmds = {"DATE?","TIME?","*IDN?"};
+                query(cmds);
 
-            // Settings are read before capturing because the readouts and cursors are drawn from
-            // them.
-            updateProperty();
-            captureScreen();
-            
-            gpib.Dispose();
+                // Settings are read before capturing because the readouts and cursors are drawn from
+                // them.
+                updateProperty();
+                captureScreen();
+            }
+            finally
+            {
+                gpib.Dispose();
+            }
         }
 
         private void updateProperty() { 
@@ -222,15 +226,17 @@ namespace ds8617
                 if (ret < 0)
                 {
                     messageBox.Text += "SEND ERROR:" + ret + "\r\n";
+                    g.Dispose();
                     return;
                 }
 
                 // Receive Outputdata
-                var ioutLength = 1024;
+                var ioutLength = 2048; // 1000 samples of two bytes
                 ret = axIfxGpibAdv1.MasterReceive("DS8617", "", ref ioutLength);
                 if (ret < 0)
                 {
                     messageBox.Text += "RECV ERROR:" + ret + ":" + ioutLength + "\r\n";
+                    g.Dispose();
                     return;
                 }
 
@@ -240,7 +246,8 @@ namespace ds8617
                     ret = axIfxGpibAdv1.GetData(ref outputdata, ioutLength);
                     if (ret < 0)
                     {
-                        messageBox.Text += "DATA ERROR:" + ret + ":" + ioutLength + ":" + (string)outputdata + "\r\n";
+                        messageBox.Text += "DATA ERROR:" + ret + ":" + ioutLength + ":" + outputdata + "\r\n";
+                        g.Dispose();
                         return;
                     }
 
@@ -289,6 +296,8 @@ namespace ds8617
                     }
                 }
             }
+
+            g.Dispose();
 
             // Imageを書き直す
             pictureBox1.Refresh();
@@ -354,6 +363,7 @@ namespace ds8617
                 float[] p1Pattern = { 4, 4 };
                 p1.DashPattern = p1Pattern;
                 g.DrawLine(p1, 64, y1, 576, y1);
+                p1.Dispose();
 
                 Pen p2 = new Pen(Color.LightGreen);
                 p2.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
@@ -361,6 +371,7 @@ namespace ds8617
                 p2.DashPattern = p2Pattern;
 
                 g.DrawLine(p2, 64, y2, 576, y2);
+                p2.Dispose();
 
                 g.DrawString("CH1 ΔV= " + ReadoutFloat(ds8617property.emval1, 3) + "V",
                     drawFont,
@@ -369,6 +380,7 @@ namespace ds8617
                     444);
             }
 
+            drawFont.Dispose();
         }
 
 
@@ -387,9 +399,14 @@ namespace ds8617
 
                 // bitmap is the same object as pictureBox1.Image, so this saves the last drawn
                 // screen.
-                bitmap.Save(fs, ImageFormat.Png);
-
-                fs.Close();
+                try
+                {
+                    bitmap.Save(fs, ImageFormat.Png);
+                }
+                finally
+                {
+                    fs.Close();
+                }
             }
             catch (Exception)
             {

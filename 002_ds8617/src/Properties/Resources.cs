@@ -30,7 +30,7 @@ namespace ds8617.Properties {
                 if (object.ReferenceEquals(resourceMan, null)) {
                     // The base name must match the embedded resource name exactly, including case,
                     // or lookups throw MissingManifestResourceException.
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Ds8617.Properties.Resources", typeof(Resources).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("ds8617.Properties.Resources", typeof(Resources).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;
