@@ -151,7 +151,7 @@ namespace AxGPC43044Lib {
     }
     
     /// <summary>
-    ///EventMulticaster for IFXGpibAdvEventMulticaster
+    ///EventMulticaster for AxIfxGpibAdvEventMulticaster
     ///</summary>
     [System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.None)]
     public class AxIfxGpibAdvEventMulticaster : GPC43044Lib.DGpibAdvancedEvents {
@@ -163,14 +163,14 @@ namespace AxGPC43044Lib {
         private AxIfxGpibAdv parent;
         
         /// <summary>
-        ///Constructor for IFXGpibAdvEventMulticaster
+        ///Constructor for AxIfxGpibAdvEventMulticaster
         ///</summary>
         public AxIfxGpibAdvEventMulticaster(AxIfxGpibAdv parent) {
             this.parent = parent;
         }
         
         /// <summary>
-        ///SrqEvent for IFXGpibAdvEventMulticaster.
+        ///SrqEvent for AxIfxGpibAdvEventMulticaster.
         ///</summary>
         public virtual void SrqEvent() {
             System.EventArgs e = new System.EventArgs();
@@ -180,7 +180,7 @@ namespace AxGPC43044Lib {
         }
         
         /// <summary>
-        ///SendFinish for IFXGpibAdvEventMulticaster.
+        ///SendFinish for AxIfxGpibAdvEventMulticaster.
         ///</summary>
         public virtual void SendFinish() {
             System.EventArgs e = new System.EventArgs();
@@ -188,7 +188,7 @@ namespace AxGPC43044Lib {
         }
         
         /// <summary>
-        ///ReceiveFinish for IFXGpibAdvEventMulticaster.
+        ///ReceiveFinish for AxIfxGpibAdvEventMulticaster.
         ///</summary>
         public virtual void ReceiveFinish(int bytesTotal) {
             // The count is passed through unchecked, so handlers must cope with zero or negative
@@ -198,7 +198,7 @@ namespace AxGPC43044Lib {
         }
         
         /// <summary>
-        ///ErrorEvent for IFXGpibAdvEventMulticaster.
+        ///ErrorEvent for AxIfxGpibAdvEventMulticaster.
         ///</summary>
         public virtual void ErrorEvent(int errorCode) {
             // The board's error code is forwarded unchanged; this class gives it no meaning.

@@ -312,16 +312,16 @@ namespace ds8617
 
             for (int x = 1; x < 10; x++)
             {
-                var power = 64 * x;
+                var position = 64 * x;
 
-                g.DrawLine(Pens.Black, power, 0, power, 480);
+                g.DrawLine(Pens.Black, position, 0, position, 480);
             }
 
             for (int y = 1; y < 8; y++)
             {
-                var power = 60 * y;
+                var position = 60 * y;
 
-                g.DrawLine(Pens.Black, 0, power, 640, power);
+                g.DrawLine(Pens.Black, 0, position, 640, position);
             }
 
         }
