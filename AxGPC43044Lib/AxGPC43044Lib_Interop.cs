@@ -176,7 +176,7 @@ namespace AxGPC43044Lib {
             System.EventArgs e = new System.EventArgs();
             // The sender is always the wrapper control, not this sink, so handlers see the same
             // object they subscribed to.
-            parent.RaiseOnSrqEvent((object)(parent), e);
+            parent.RaiseOnSrqEvent(parent, e);
         }
         
         /// <summary>
@@ -184,7 +184,7 @@ namespace AxGPC43044Lib {
         ///</summary>
         public virtual void SendFinish() {
             System.EventArgs e = new System.EventArgs();
-            parent.RaiseOnSendFinish((object)(parent), e);
+            parent.RaiseOnSendFinish(parent, e);
         }
         
         /// <summary>
@@ -194,7 +194,7 @@ namespace AxGPC43044Lib {
             // The count is passed through unchecked, so handlers must cope with zero or negative
             // values.
             AxGPC43044Lib.DGpibAdvancedEvents_ReceiveFinishEvent e = new AxGPC43044Lib.DGpibAdvancedEvents_ReceiveFinishEvent(bytesTotal);
-            parent.RaiseOnReceiveFinish((object)(parent), e);
+            parent.RaiseOnReceiveFinish(parent, e);
         }
         
         /// <summary>
@@ -203,7 +203,7 @@ namespace AxGPC43044Lib {
         public virtual void ErrorEvent(int errorCode) {
             // The board's error code is forwarded unchanged; this class gives it no meaning.
             AxGPC43044Lib.DGpibAdvancedEvents_ErrorEventEvent e = new AxGPC43044Lib.DGpibAdvancedEvents_ErrorEventEvent(errorCode);
-            parent.RaiseOnErrorEvent((object)(parent), e);
+            parent.RaiseOnErrorEvent(parent, e);
         }
     }
     

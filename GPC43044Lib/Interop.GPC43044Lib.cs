@@ -322,15 +322,13 @@ namespace GPC43044Lib
 		/// </summary>
 		private void Init()
 		{
-			System.Runtime.InteropServices.ComTypes.IConnectionPoint result = null;
 			// The byte array is the little-endian layout of the DGpibAdvancedEvents interface
 			// GUID, so the connection point found here is the one that fires that interface's
 			// dispatch IDs 1 to 4.
 			Guid eventsGuid = new Guid(new byte[] { 231, 237, 205, 211, 30, 141, 211, 17, 133, 55, 0, 0, 76, 189, 238, 26 });
 			// If the source does not expose this connection point, FindConnectionPoint fails with
 			// a COM error that surfaces as an exception from the add call.
-			this.m_ConnectionPointContainer.FindConnectionPoint(ref eventsGuid, out result);
-			this.m_ConnectionPoint = result;
+			this.m_ConnectionPointContainer.FindConnectionPoint(ref eventsGuid, out this.m_ConnectionPoint);
 			this.m_aEventSinkHelpers = new System.Collections.ArrayList();
 		}
 
@@ -353,11 +351,9 @@ namespace GPC43044Lib
 				// Every add creates its own sink and its own Advise connection; N subscriptions
 				// mean N callbacks from the board per event, each dispatched to one handler.
 				DGpibAdvancedEvents_SinkHelper dGpibAdvancedEvents_SinkHelper = new DGpibAdvancedEvents_SinkHelper();
-				int num;
 				// The cookie returned by Advise is the only way to Unadvise this sink later, so it
 				// is stored on the helper before the helper joins the list.
-				this.m_ConnectionPoint.Advise(dGpibAdvancedEvents_SinkHelper, out num);
-				dGpibAdvancedEvents_SinkHelper.m_dwCookie = num;
+				this.m_ConnectionPoint.Advise(dGpibAdvancedEvents_SinkHelper, out dGpibAdvancedEvents_SinkHelper.m_dwCookie);
 				dGpibAdvancedEvents_SinkHelper.m_SrqEventDelegate = (DGpibAdvancedEvents_SrqEventEventHandler)System.Delegate.Combine(dGpibAdvancedEvents_SinkHelper.m_SrqEventDelegate, handler);
 				this.m_aEventSinkHelpers.Add(dGpibAdvancedEvents_SinkHelper);
 			}
@@ -431,9 +427,7 @@ namespace GPC43044Lib
 					this.Init();
 				}
 				DGpibAdvancedEvents_SinkHelper dGpibAdvancedEvents_SinkHelper = new DGpibAdvancedEvents_SinkHelper();
-				int num;
-				this.m_ConnectionPoint.Advise(dGpibAdvancedEvents_SinkHelper, out num);
-				dGpibAdvancedEvents_SinkHelper.m_dwCookie = num;
+				this.m_ConnectionPoint.Advise(dGpibAdvancedEvents_SinkHelper, out dGpibAdvancedEvents_SinkHelper.m_dwCookie);
 				dGpibAdvancedEvents_SinkHelper.m_SendFinishDelegate = (DGpibAdvancedEvents_SendFinishEventHandler)System.Delegate.Combine(dGpibAdvancedEvents_SinkHelper.m_SendFinishDelegate, handler);
 				this.m_aEventSinkHelpers.Add(dGpibAdvancedEvents_SinkHelper);
 			}
@@ -493,9 +487,7 @@ namespace GPC43044Lib
 					this.Init();
 				}
 				DGpibAdvancedEvents_SinkHelper dGpibAdvancedEvents_SinkHelper = new DGpibAdvancedEvents_SinkHelper();
-				int num;
-				this.m_ConnectionPoint.Advise(dGpibAdvancedEvents_SinkHelper, out num);
-				dGpibAdvancedEvents_SinkHelper.m_dwCookie = num;
+				this.m_ConnectionPoint.Advise(dGpibAdvancedEvents_SinkHelper, out dGpibAdvancedEvents_SinkHelper.m_dwCookie);
 				dGpibAdvancedEvents_SinkHelper.m_ReceiveFinishDelegate = (DGpibAdvancedEvents_ReceiveFinishEventHandler)System.Delegate.Combine(dGpibAdvancedEvents_SinkHelper.m_ReceiveFinishDelegate, handler);
 				this.m_aEventSinkHelpers.Add(dGpibAdvancedEvents_SinkHelper);
 			}
@@ -555,9 +547,7 @@ namespace GPC43044Lib
 					this.Init();
 				}
 				DGpibAdvancedEvents_SinkHelper dGpibAdvancedEvents_SinkHelper = new DGpibAdvancedEvents_SinkHelper();
-				int num;
-				this.m_ConnectionPoint.Advise(dGpibAdvancedEvents_SinkHelper, out num);
-				dGpibAdvancedEvents_SinkHelper.m_dwCookie = num;
+				this.m_ConnectionPoint.Advise(dGpibAdvancedEvents_SinkHelper, out dGpibAdvancedEvents_SinkHelper.m_dwCookie);
 				dGpibAdvancedEvents_SinkHelper.m_ErrorEventDelegate = (DGpibAdvancedEvents_ErrorEventEventHandler)System.Delegate.Combine(dGpibAdvancedEvents_SinkHelper.m_ErrorEventDelegate, handler);
 				this.m_aEventSinkHelpers.Add(dGpibAdvancedEvents_SinkHelper);
 			}

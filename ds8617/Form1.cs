@@ -328,7 +328,7 @@ namespace ds8617
 
         private void writeScreenProperty(Graphics g) {
             // 文字表示
-            Font drawFont = new Font("Courier", (float)12, FontStyle.Regular);
+            Font drawFont = new Font("Courier", 12, FontStyle.Regular);
             g.DrawString("A " + ReadoutFloat(ds8617property.tmdv, 3) + "s CH1",
                 drawFont,
                 Brushes.LightGreen,
@@ -388,13 +388,12 @@ namespace ds8617
         {
             try
             {
-                var datetime = new System.DateTime(DateTime.Now.Ticks);
-                var num = datetime.ToString("yyyyMMddHHmmss");
+                var timestamp = DateTime.Now.ToString("yyyyMMddHHmmss");
 
                 // CreateNew with a per-second stamp makes a second save within the same second
                 // fail with Write Error instead of overwriting. The path is relative to the
                 // working directory.
-                System.IO.FileStream fs = new System.IO.FileStream("ds8617_" + num + ".png",
+                System.IO.FileStream fs = new System.IO.FileStream("ds8617_" + timestamp + ".png",
                     System.IO.FileMode.CreateNew);
 
                 // bitmap is the same object as pictureBox1.Image, so this saves the last drawn
